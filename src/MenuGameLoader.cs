@@ -24,6 +24,10 @@ public class MenuGameLoader : MonoBehaviour {
 	public UILabel UpBonStrongPrice;
 	private int temp;
 
+	void Start(){
+		CheckMenuOptions();
+	}
+
 	/// <summary>
 	/// Fills every level and upgrade label from PlayerPrefs. Called again after each purchase and
 	/// after a run so the labels track the stored values.
