@@ -85,8 +85,8 @@ public static class Levels
         Back(upgrade, BackScript.BackAction.Transition, main);
 
         MenuSettingsController controller = settings.AddComponent<MenuSettingsController>();
-        controller.MenuForMousePlatform = New("MouseSettings", settings);
-        GameObject touch = controller.MenuForTouchPlatform = New("TouchSettings", settings);
+        controller.MenuForMousePlatform = New("MouseSettings", settings, false);
+        GameObject touch = controller.MenuForTouchPlatform = New("TouchSettings", settings, false);
         MenuSettingsLoader loader = touch.AddComponent<MenuSettingsLoader>();
         loader.chMusic = Checkbox("Music", touch, SoundMenu.SoundType.Music);
         loader.chSound = Checkbox("Sound", touch, SoundMenu.SoundType.Sound);
@@ -158,10 +158,10 @@ public static class Levels
         Pad<MoveLeftButton>("MoveLeft", loader.ControlPanel, -300f);
         Pad<MoveRightButton>("MoveRight", loader.ControlPanel, -150f);
         Pad<MoveUpButton>("MoveUp", loader.ControlPanel, 300f);
-        loader.Tutorial = New("Tutorial", config);
-        loader.Control1 = Label("Control1", loader.Tutorial, "Arrows steer, space jumps; press to start").gameObject;
-        loader.Control2 = Label("Control2", loader.Tutorial, "Swipe sideways to steer, up to jump; touch to start").gameObject;
-        loader.Control3 = Label("Control3", loader.Tutorial, "Hold the buttons to steer and jump; touch to start").gameObject;
+        loader.Tutorial = New("Tutorial", config, false);
+        loader.Control1 = Hint("Control1", loader.Tutorial, "Arrows steer, space jumps; press to start");
+        loader.Control2 = Hint("Control2", loader.Tutorial, "Swipe sideways to steer, up to jump; touch to start");
+        loader.Control3 = Hint("Control3", loader.Tutorial, "Hold the buttons to steer and jump; touch to start");
 
         GameObject cam = New("MainCamera");
         cam.tag = "MainCamera";
@@ -258,6 +258,14 @@ public static class Levels
         GameObject pad = Label(name, panel, name.Substring(4)).gameObject;
         pad.transform.localPosition = new Vector3(x, -175f, 0f);
         pad.AddComponent<T>();
+    }
+
+    /// <summary>A tutorial hint, hidden until ConfigGameLoader picks it.</summary>
+    static GameObject Hint(string name, GameObject tutorial, string text)
+    {
+        GameObject hint = Label(name, tutorial, text).gameObject;
+        hint.SetActive(false);
+        return hint;
     }
 
     static GameObject New(string name, GameObject parent = null, bool active = true)

@@ -32,7 +32,7 @@ public class ConfigGameLoader : MonoBehaviour {
 		Life = startLife;
 		labelHP.text = ""+Life;
 		
-		mGreen = new Color(57f/255f,196f/255f,62f/255f);
+		mGreen = new Color(57f/255f,196/255f,62/255f);
 		mRed = new Color(173/255f,66/255f,17/255f);
 		
 		// The control panel is shown only when Control is 1.
