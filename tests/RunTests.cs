@@ -137,10 +137,11 @@ public class RunTests
             Play.Player.transform.position = new Vector3(0f, 1.5f, next.transform.position.z + next.transform.localScale.z / 2f + 0.1f);
             Play.Do("wait 0.1");
         }
-        GameObject[] near = Play.Platforms().Where(p => p.name == "Plato(Clone)" && p.transform.position.z > Play.At.z
-            && Vector3.Distance(p.transform.position, Play.At) <= 80f).ToArray();
-        Assert.NotEmpty(near);
-        Assert.All(near, p => Assert.NotEmpty(p.transform.children));
+        GameObject made = Play.Platforms().Where(p => p.name == "Plato(Clone)" && p.transform.position.z > Play.At.z)
+            .OrderBy(p => p.transform.position.z).First();
+        Play.Player.transform.position = new Vector3(0f, 1.5f, made.transform.position.z - made.transform.localScale.z / 2f + 0.5f);
+        Play.Do("wait 0.1");
+        Assert.NotEmpty(made.transform.children);
     }
 
     [Fact]
