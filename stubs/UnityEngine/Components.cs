@@ -97,7 +97,7 @@ namespace UnityEngine
             }
             foreach (GameObject hit in hits)
                 if (!hit.destroyed && gameObject.activeInHierarchy)
-                    SendMessage("OnControllerColliderHit", new ControllerColliderHit { gameObject = hit });
+                    gameObject.SendMessage("OnControllerColliderHit", new ControllerColliderHit { gameObject = hit });
             return collisionFlags;
         }
     }
@@ -187,7 +187,7 @@ namespace UnityEngine
             get
             {
                 foreach (Component c in Engine.components)
-                    if (c is Camera cam && cam.CompareTag("MainCamera") && Engine.Live(cam)) return cam;
+                    if (c is Camera cam && cam.gameObject.CompareTag("MainCamera") && Engine.Live(cam)) return cam;
                 return null;
             }
         }
