@@ -4,7 +4,6 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 
 public static class Program
@@ -111,7 +110,7 @@ public static class Program
             UIPopupList popup = go.GetComponent<UIPopupList>();
             if (box != null) Console.WriteLine("[" + go.name + "] " + (box.isChecked ? "on" : "off"));
             else if (popup != null) Console.WriteLine(go.name + ": " + popup.selection + " (" + string.Join(", ", popup.items) + ")");
-            else if (go.components.Any(c => c.GetType().GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) != null))
+            else if (go.components.Any(c => Engine.Method(c.GetType(), "OnClick") != null))
                 Console.WriteLine("[" + go.name + "]");
             else if (label != null) Console.WriteLine(go.name + ": " + label.text);
             else if (slider != null) Console.WriteLine(go.name + ": " + slider.sliderValue.ToString(CultureInfo.InvariantCulture));
