@@ -24,10 +24,13 @@ public class BoarScript : MonoBehaviour {
         switch (state)
         {
             case 0:
-                // Runs every frame while in state 0, restarting the crossfade to "run" each time.
-                boar.animation.Stop();
-                boar.animation.CrossFade("run");
-                boar.animation["run"].speed = 2;
+                // Starts "run" only while no animation plays, so it is not rewound every frame.
+                if (!boar.animation.isPlaying)
+                {
+                    boar.animation.Stop();
+                    boar.animation.CrossFade("run");
+                    boar.animation["run"].speed = 2;
+                }
                 if (Vector3.Distance(boar.transform.position, player.transform.position) <= 120)
                     state = 1;
                 break;
