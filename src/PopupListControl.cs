@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic;
 
 public class PopupListControl : MonoBehaviour {
 
@@ -19,7 +18,6 @@ public class PopupListControl : MonoBehaviour {
 		setText();
 	}
 	
-	static Dictionary<string, int> ac;
 	void OnSelectionChange (string val)
 	{
 		// Items 0 and 1 must be named "kTouchScreen" and "kButtons"; any other string is ignored.
