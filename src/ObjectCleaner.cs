@@ -5,11 +5,8 @@ using UnityEngine;
 /// </summary>
 public class ObjectCleaner : MonoBehaviour {
 
-    private GameObject _unit;
-
     void OnBecameInvisible()
     {
-        _unit = this.gameObject;
-        Destroy(_unit);
+        Destroy(gameObject);
     }
 }
