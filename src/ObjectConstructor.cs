@@ -33,7 +33,7 @@ public class ObjectConstructor : MonoBehaviour {
 		int DZ;
 		int index;
 		int masX=7;
-		int masZ=1*20;
+		int masZ=20;
 		bool[,] mas;
 
 		/// <summary>
